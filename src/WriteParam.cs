@@ -53,6 +53,16 @@ namespace TZ_Gen_Boot
         public const UInt32 OFFSET_PARAM_SPI_FLASH_OFFSET = 0x40;
     }
 
+    /// <summary>
+    /// sysbinファイル情報(リストファイルの1行分)
+    /// </summary>
+    class SysbinFileInfo
+    {
+        public string FileName;     // sysbinファイル名
+        public string UI;           // リストの表示名
+        public string Description;  // 説明
+    }
+
     class SysbinFileInfoList
     {
         /// <summary>
@@ -92,6 +102,24 @@ namespace TZ_Gen_Boot
         /// returns false on failure.
         /// </summary>
         bool Write(FileStream fs, UInt32 offset);
+    }
+
+    /// <summary>
+    /// ロードソース情報(SPIフラッシュ)
+    /// </summary>
+    public class LoadSourceParamSpiFlash : LoadSourceParamIF
+    {
+        public UInt32 Offset;   // SPIフラッシュ上のFW格納オフセット
+
+        public bool Write(FileStream fs, UInt32 offset)
+        {
+            byte[] buf = new byte[4];
+
+            fs.Seek(offset + LoaderParamFormat.OFFSET_PARAM_SPI_FLASH_OFFSET, SeekOrigin.Begin);
+            WriteParam.ConvWriteEndian32(Offset, ref buf);
+            fs.Write(buf, 0, 4);
+            return true;
+        }
     }
 
     /// <summary>
