@@ -20,11 +20,10 @@ namespace TZ_Gen_Boot
         /// <returns>true : valid</returns>
         bool CmdLineAnalize(string[] CmdLine)
         {
-            // Exactly three arguments are required; with zero arguments the usage line itself
-            // indexes CmdLine[0] and throws.
+            // Exactly three arguments are required.
             if (CmdLine.Length != 3)
             {
-                Console.Error.WriteLine("Usage : " + CmdLine[0] + CmdLineUsage);
+                Console.Error.WriteLine("Usage : " + Path.GetFileName(Application.ExecutablePath) + CmdLineUsage);
                 return false;
             }
 
