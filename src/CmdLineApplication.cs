@@ -49,6 +49,7 @@ namespace TZ_Gen_Boot
                 var reader = new System.Xml.Serialization.XmlSerializer(typeof(ConfigParam));
                 fs_config = new System.IO.FileStream(ConfigFilePath, System.IO.FileMode.Open);
                 config = (ConfigParam)reader.Deserialize(fs_config);
+                fs_config.Close();
 
             }
             catch (Exception e)

@@ -174,7 +174,7 @@ namespace TZ_Gen_Boot
 		}
 		private void comboBox_sysbin_file_SelectIndexChanged(object sender, EventArgs e)
 		{
-			string _Desc = SysbinList.L[((ComboBox)sender).SelectedIndex].Description;
+			string _Desc = SysbinList.L[((ComboBox)sender).SelectedIndex].Description ?? "";
 			// Dropping CR first and then turning each LF into CRLF makes both "a\r\nb" and "a\nb"
 			// come out as "a\r\nb", which the multiline box needs to break lines.
 			_Desc = _Desc.Replace("\r", "");
@@ -195,8 +195,8 @@ namespace TZ_Gen_Boot
 			for (int i=0; i<SysbinList.L.Count(); i++)
 			{
 				string FilePathOrUI;
-				// The UI column is shown when set; an empty one falls back to the file name.
-				if (SysbinList.L[i].UI == "")
+				// The UI column is shown when set; an empty or missing one falls back to the file name.
+				if (string.IsNullOrEmpty(SysbinList.L[i].UI))
 				{
 					FilePathOrUI = SysbinList.L[i].FileName;
 				}

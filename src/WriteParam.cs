@@ -89,6 +89,7 @@ namespace TZ_Gen_Boot
                 if (row.Count() >= 3) entry.Description = row[2];
                 L.Add(entry);
             }
+            parser.Close();
         }
     }
 
