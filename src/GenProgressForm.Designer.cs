@@ -73,15 +73,15 @@ namespace TZ_Gen_Boot {
 
             try {
                 // 物理サイズのみ必要なので、FileInfoで取得する
-                FileInfo appOrgFileInfo = new FileInfo(Param.SysbinFilePath);
-                FileInfo banpoFileInfo = new FileInfo(Param.FwFilePath);
+                FileInfo sysbinFileInfo = new FileInfo(Param.SysbinFilePath);
+                FileInfo fwFileInfo = new FileInfo(Param.FwFilePath);
 
                 // セットアップ・パラメータチェック
                 var strMessage = "";
-                if (appOrgFileInfo.Exists == false) {
+                if (sysbinFileInfo.Exists == false) {
                     strMessage += "Sysbinファイルが存在しません.(" + Param.SysbinFilePath + ")\r\n";
                 }
-                if (banpoFileInfo.Exists == false) {
+                if (fwFileInfo.Exists == false) {
                     strMessage += "ファームウェアファイルが存在しません.(" + Param.FwFilePath + ")\r\n";
                 }
 
@@ -92,20 +92,20 @@ namespace TZ_Gen_Boot {
                     return;
                 }
 
-                // AppOrg + パディングサイズ + Bunpo
-                uint AppBinSize = (uint)(appOrgFileInfo.Length + banpoFileInfo.Length);
+                // Sysbin + パディングサイズ + FW
+                uint AppBinSize = (uint)(sysbinFileInfo.Length + fwFileInfo.Length);
 
                 // 総和 % 4 == 0になるようにパディング
                 // 4の倍数になっているかチェック
                 int PaddingSize = 0;
-                if (appOrgFileInfo.Length % 4 != 0) {
-                    PaddingSize = (int)(4 - (appOrgFileInfo.Length % 4));
+                if (sysbinFileInfo.Length % 4 != 0) {
+                    PaddingSize = (int)(4 - (sysbinFileInfo.Length % 4));
                     AppBinSize += (uint)PaddingSize;
                 }
 
                 // ファイルコピー
                 File.Copy(Param.SysbinFilePath, Param.OutputFilePath, true);
-                int percent = (int)((appOrgFileInfo.Length * 100) / AppBinSize);
+                int percent = (int)((sysbinFileInfo.Length * 100) / AppBinSize);
                 backgroundWorkerGen.ReportProgress(percent);
 
                 // ファイルストリーム
@@ -125,7 +125,7 @@ namespace TZ_Gen_Boot {
                 }
 
                 int readSize = 0;
-                for (int pos = 0; pos < banpoFileInfo.Length; ) {
+                for (int pos = 0; pos < fwFileInfo.Length; ) {
                     readSize = srcAppStream.Read(buffer, 0, buffer.GetLength(0));
 
                     if (readSize == 0) {
@@ -141,7 +141,7 @@ namespace TZ_Gen_Boot {
 
                 if (Param.LoadSource == 1) {
                     ((LoadSourceParamSpiFlash)Param.LoadSourceParam).Offset
-                     = (uint)(18432 + PaddingSize + appOrgFileInfo.Length);
+                     = (uint)(18432 + PaddingSize + sysbinFileInfo.Length);
                 }
 
                 if (Param.WriteWithSysbin()) {// Sysbinマージ
