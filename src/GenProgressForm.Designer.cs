@@ -67,7 +67,6 @@ namespace TZ_Gen_Boot {
 
         // アプリバイナリ生成処理
         private void backgroudWorkerGen_DoWork(Object sender, DoWorkEventArgs e) {
-            BackgroundWorker backgroundWorkerGen = (BackgroundWorker)sender;
             FileStream srcAppStream = null;
             FileStream dstAppStream = null;
 
@@ -139,9 +138,9 @@ namespace TZ_Gen_Boot {
                 srcAppStream.Close();
                 dstAppStream.Close();
 
-                if (Param.LoadSource == 1) {
+                if (Param.LoadSource == LoaderParamFormat.LOAD_SOURCE_SPI_FLASH) {
                     ((LoadSourceParamSpiFlash)Param.LoadSourceParam).Offset
-                     = (uint)(18432 + PaddingSize + sysbinFileInfo.Length);
+                     = (uint)(SysbinFormat.SYSBIN_BASE + PaddingSize + sysbinFileInfo.Length);
                 }
 
                 if (Param.WriteWithSysbin()) {// Sysbinマージ
